@@ -1,0 +1,6 @@
+namespace FenneTec.Runtime.TransactionalProcessing
+{
+    public class MessagePumpSettings
+    {
+    }
+}
